@@ -263,6 +263,7 @@ namespace AlriNo.Email
             {
                 if (e.keyCode == 13)
                 {
+                    TrapEntrKeyDown();
                 }
             }
             catch (Exception)
