@@ -75,9 +75,8 @@ namespace AlriNo
             switch (SysproofficeCloudProcess.ExitCode)
             {
                 case 404:
-                    // Arguments[1] is the second character of the argument string, not the second
-                    // argument.
-                    throw new FileNotFoundException("Could not find File.", SysproofficeCloudProcess.StartInfo.Arguments[1].ToString());
+                    // The file is the argument before the operation name.
+                    throw new FileNotFoundException("Could not find File.", SysproofficeCloudProcess.StartInfo.Arguments.Substring(0, SysproofficeCloudProcess.StartInfo.Arguments.LastIndexOf(' ')));
 
                 case 10:
                     if (File.Exists(Path.GetTempPath() + "BELMEVEL_Integration_ErrorLog.txt"))

@@ -72,6 +72,9 @@ namespace AlriNo.Tests
             frmBrowseList dialog = Show("an", ResolveType.ResolveToEmailAddress);
             AxReportControl list = List(dialog);
             list.Items[1].Selected = true;
+            // A double-click on the form outside the list does nothing.
+            Raise(dialog, "OnDoubleClick", EventArgs.Empty);
+            Assert.True(dialog.Visible);
             System.Drawing.Rectangle row = list.Items[0].Bounds;
             Raise(list, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, row.X + 5, row.Y + 5, 0));
             Assert.Equal(Ann, dialog.EmailAddressToReturn);

@@ -214,7 +214,7 @@ namespace AlriNo.Email
         {
             try
             {
-                XtremeReportControl.ReportRecord RC = (XtremeReportControl.ReportRecord)sender;
+                XtremeReportControl.ReportRecord RC = sender as XtremeReportControl.ReportRecord;
             }
             catch (Exception)
             {
@@ -340,7 +340,7 @@ namespace AlriNo.Email
                 CommandBars.GetClientRect(out Left, out Top, out Right, out Bottom);
                 // Fills the client area of the command bars and keeps 28 pixels clear at the
                 // bottom for the status bar.
-                wndReportControl.SetBounds(Left, Top, Right - Left, Bottom - 28);
+                wndReportControl.SetBounds(Left, Top, Right - Left, Bottom - Top - 28);
             }
             catch (Exception)
             {
@@ -353,7 +353,7 @@ namespace AlriNo.Email
         {
             int Left, Top, Right, Bottom = 0;
             CommandBars.GetClientRect(out Left, out Top, out Right, out Bottom);
-            wndReportControl.SetBounds(Left, Top, Right - Left, Bottom - 28);
+            wndReportControl.SetBounds(Left, Top, Right - Left, Bottom - Top - 28);
         }
 
     }
