@@ -130,7 +130,7 @@ namespace AlriNo.Email
 
                 CommandBars.Refresh();
 
-                BuidStatusBar();
+                BuildStatusBar();
             }
             catch (Exception)
             {
@@ -167,7 +167,7 @@ namespace AlriNo.Email
             finally
             {
                 // Runs on failure too, so the item count and the cursor are always restored. The
-                // pane comes from BuidStatusBar, which BuildCommandBars calls on load before this
+                // pane comes from BuildStatusBar, which BuildCommandBars calls on load before this
                 // method runs.
                 Pane = StatusBar.FindPane(0);
                 Pane.Text = wndReportControl.Records.Count.ToString() + " Items";
@@ -190,7 +190,7 @@ namespace AlriNo.Email
             }
         }
 
-        private void BuidStatusBar()
+        private void BuildStatusBar()
         {
             try
             {
@@ -263,7 +263,7 @@ namespace AlriNo.Email
             {
                 if (e.keyCode == 13)
                 {
-                    TrapEntrKeyDown();
+                    TrapEnterKeyDown();
                 }
             }
             catch (Exception)
@@ -272,7 +272,7 @@ namespace AlriNo.Email
             }
         }
 
-        private void TrapEntrKeyDown()
+        private void TrapEnterKeyDown()
         {
             try
             {
@@ -292,7 +292,7 @@ namespace AlriNo.Email
             {
                 // Enter builds the result from all selected rows but leaves the dialog open.
                 if (e.KeyCode == Keys.Return)
-                    TrapEntrKeyDown();
+                    TrapEnterKeyDown();
             }
             catch (Exception)
             {
