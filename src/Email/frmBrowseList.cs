@@ -6,8 +6,8 @@ namespace AlriNo.Email
 {
     public partial class frmBrowseList : Form
     {
-        private XtremeCommandBars.CommandBarButton cmdRecordInCMS;
-        private XtremeCommandBars.CommandBar SimultorToolBar;
+        private XtremeCommandBars.CommandBarButton cmdButton;
+        private XtremeCommandBars.CommandBar ToolBar;
         private XtremeCommandBars.StatusBar StatusBar;
         private XtremeCommandBars.StatusBarPane Pane;
 
@@ -110,22 +110,22 @@ namespace AlriNo.Email
 
                 CommandBars.VisualTheme = XtremeCommandBars.XTPVisualTheme.xtpThemeOffice2007;
                 CommandBars.Icons = axImageManager.Icons;
-                SimultorToolBar = CommandBars.Add("SaveForToolbar", XtremeCommandBars.XTPBarPosition.xtpBarTop);
-                SimultorToolBar.EnableDocking(XtremeCommandBars.XTPToolBarFlags.xtpFlagStretched);
-                SimultorToolBar.DefaultButtonStyle = XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption;
-                SimultorToolBar.Visible = true;
+                ToolBar = CommandBars.Add("SaveForToolbar", XtremeCommandBars.XTPBarPosition.xtpBarTop);
+                ToolBar.EnableDocking(XtremeCommandBars.XTPToolBarFlags.xtpFlagStretched);
+                ToolBar.DefaultButtonStyle = XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption;
+                ToolBar.Visible = true;
 
                 #region Add CommandBar On toolbar
-                cmdRecordInCMS = (XtremeCommandBars.CommandBarButton)SimultorToolBar.Controls.Add(XtremeCommandBars.XTPControlType.xtpControlButton, 1, "&Select", -1, false);
-                cmdRecordInCMS.BeginGroup = true;
-                cmdRecordInCMS.Style = XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption;
-                cmdRecordInCMS.IconId = 1;
-                cmdRecordInCMS.TooltipText = "&Select";
+                cmdButton = (XtremeCommandBars.CommandBarButton)ToolBar.Controls.Add(XtremeCommandBars.XTPControlType.xtpControlButton, 1, "&Select", -1, false);
+                cmdButton.BeginGroup = true;
+                cmdButton.Style = XtremeCommandBars.XTPButtonStyle.xtpButtonIconAndCaption;
+                cmdButton.IconId = 1;
+                cmdButton.TooltipText = "&Select";
 
-                cmdRecordInCMS = (XtremeCommandBars.CommandBarButton)SimultorToolBar.Controls.Add(XtremeCommandBars.XTPControlType.xtpControlButton, 2, "&Close", -1, false);
-                cmdRecordInCMS.BeginGroup = true;
-                cmdRecordInCMS.Style = XtremeCommandBars.XTPButtonStyle.xtpButtonCaption;
-                cmdRecordInCMS.TooltipText = "&Close";
+                cmdButton = (XtremeCommandBars.CommandBarButton)ToolBar.Controls.Add(XtremeCommandBars.XTPControlType.xtpControlButton, 2, "&Close", -1, false);
+                cmdButton.BeginGroup = true;
+                cmdButton.Style = XtremeCommandBars.XTPButtonStyle.xtpButtonCaption;
+                cmdButton.TooltipText = "&Close";
                 #endregion
 
                 CommandBars.Refresh();
