@@ -261,7 +261,7 @@ namespace AlriNo.Email
         {
             try
             {
-                if (e.keyCode == 13)
+                if (e.keyCode == (int)Keys.Return)
                 {
                     TrapEnterKeyDown();
                 }
