@@ -59,14 +59,14 @@ namespace AlriNo
                                     // 96 bytes of output.
                                     cryptoStream.FlushFinalBlock();
 
-                                    byte[] full_encyrptedbytes = saltStringBytes;
-                                    full_encyrptedbytes = full_encyrptedbytes.Concat(ivStringBytes).ToArray();
-                                    full_encyrptedbytes = full_encyrptedbytes.Concat(memoryStream.ToArray()).ToArray();
+                                    byte[] fullEncryptedBytes = saltStringBytes;
+                                    fullEncryptedBytes = fullEncryptedBytes.Concat(ivStringBytes).ToArray();
+                                    fullEncryptedBytes = fullEncryptedBytes.Concat(memoryStream.ToArray()).ToArray();
 
                                     memoryStream.Close();
                                     cryptoStream.Close();
 
-                                    return full_encyrptedbytes;
+                                    return fullEncryptedBytes;
                                 }
                             }
                         }
